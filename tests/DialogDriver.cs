@@ -72,6 +72,23 @@ namespace PropertyAssistant.Tests
             return (ComboBox)dialog.Controls.Find(name, true)[0];
         }
 
+        public static string[] Items(this main dialog, string name)
+        {
+            ComboBox combo = dialog.Combo(name);
+            string[] items = new string[combo.Items.Count];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = combo.Items[i].ToString();
+            }
+            return items;
+        }
+
+        public static string Selected(this main dialog, string name)
+        {
+            object item = dialog.Combo(name).SelectedItem;
+            return item == null ? null : item.ToString();
+        }
+
         public static Control Find(this main dialog, string name)
         {
             return dialog.Controls.Find(name, true)[0];
