@@ -127,6 +127,13 @@ namespace DAQNavi_Property_Assistant
                 }
                 return cntrList.ToArray();
             }
+            else if (featureName == "UdSnapEventSources")
+            {
+                // Event ids are read as their enum numbers, as the UpDown Counter reads them; null
+                // where the device has none.
+                EventId[] id = m_bfdUdCounterCtrl.Features.UdSnapEventSources;
+                return id == null ? null : Array.ConvertAll(id, src => Convert.ToInt32(src));
+            }
             else
                 return base.GetFeatureValue_Int32Array(featureName);
         }
