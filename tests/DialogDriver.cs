@@ -69,7 +69,7 @@ namespace PropertyAssistant.Tests
 
         public static ComboBox Combo(this main dialog, string name)
         {
-            return (ComboBox)dialog.Controls.Find(name, true)[0];
+            return (ComboBox)dialog.Find(name);
         }
 
         public static string[] Items(this main dialog, string name)

@@ -54,11 +54,13 @@ namespace Automation.BDaq
     public abstract class DaqCtrlBase
     {
         private readonly DeviceFeatures m_features;
+        private readonly string m_kind;
         private DeviceInformation m_selectedDevice;
 
         protected DaqCtrlBase(DeviceFeatures features)
         {
             m_features = features;
+            m_kind = features.GetType().Name;
         }
 
         /// <summary>
@@ -77,8 +79,7 @@ namespace Automation.BDaq
 
         private IEnumerable<XElement> Supported()
         {
-            string kind = m_features.GetType().Name;
-            return Devices().Where(d => d.Element(kind) != null);
+            return Devices().Where(d => d.Element(m_kind) != null);
         }
 
         public List<DeviceTreeNode> SupportedDevices
@@ -101,7 +102,7 @@ namespace Automation.BDaq
                 {
                     throw new ArgumentException("No supported device \"" + value.Description + "\" with module index " + value.ModuleIndex);
                 }
-                m_features.Fill(device.Element(m_features.GetType().Name));
+                m_features.Fill(device.Element(m_kind));
                 m_selectedDevice = value;
             }
         }
