@@ -50,9 +50,9 @@ namespace DAQNavi_Property_Assistant
 
                     //Signal source of the Sample Clock
                     property = new Property("Sample Clock Source");
-                    // Sample clock sources come from EcSampleClockSources, and only the entry at
+                    // Sample clock sources come from UdSampleClockSources, and only the entry at
                     // index 0.
-                    CounterClockSourceIndexer cscSource = m_bfdUdCounterCtrl.Features.EcSampleClockSources;
+                    CounterClockSourceIndexer cscSource = m_bfdUdCounterCtrl.Features.UdSampleClockSources;
                     foreach (SignalDrop signal in cscSource[0])
                     {
                         property.Values.Add(BDaqApi.AdxEnumToString(signal));

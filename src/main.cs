@@ -130,6 +130,9 @@ namespace DAQNavi_Property_Assistant
             }
             if (module_index.Items.Count == 0)
             {
+                property_name.Items.Clear();
+                property_value1.Items.Clear();
+                property_value2.Items.Clear();
                 OK.Enabled = false;
             }
             else
@@ -154,7 +157,8 @@ namespace DAQNavi_Property_Assistant
                 property_name.Items.Clear();
                 Function function = (Function)function_name.SelectedItem;
                 // The device handed to the component is rebuilt from the shown description and
-                // module index. A failure here is reported, and the property list stays empty.
+                // module index. A failure here is reported, the lists below stay empty and OK is
+                // disabled.
                 function.SelectedDevice = new DeviceInformation(-1, device_desc.SelectedItem.ToString(), AccessMode.ModeRead, Convert.ToInt32(module_index.SelectedItem.ToString()));
                 property_name.Items.AddRange(function.Properties);
                 if (property_name.Items.Count == 0)
@@ -177,6 +181,9 @@ namespace DAQNavi_Property_Assistant
             }
             catch (Exception ex)
             {
+                property_value1.Items.Clear();
+                property_value2.Items.Clear();
+                OK.Enabled = false;
                 MessageBox.Show("Error Message: " + ex.ToString(), "Notice");
             }
         }

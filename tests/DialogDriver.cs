@@ -67,6 +67,32 @@ namespace PropertyAssistant.Tests
             return dialog;
         }
 
+        /// <summary>
+        /// Runs the user's step and closes each Notice message box it shows; returns how many.
+        /// </summary>
+        public static int CloseNotices(Action step)
+        {
+            int closed = 0;
+            Timer timer = new Timer();
+            timer.Interval = 1;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Visible && form.Text == "Notice")
+                    {
+                        form.Close();
+                        closed++;
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            step();
+            timer.Dispose();
+            return closed;
+        }
+
         public static ComboBox Combo(this main dialog, string name)
         {
             return (ComboBox)dialog.Find(name);

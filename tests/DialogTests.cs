@@ -65,18 +65,37 @@ namespace PropertyAssistant.Tests
         }
 
         [Fact]
-        public void ADeviceWithoutModuleIndicesDisablesOk()
+        public void ADeviceWithoutModuleIndicesEmptiesTheListsAndDisablesOk()
         {
             bool ok = true;
-            string[] modules = null;
+            int listed = -1;
             DialogDriver.Open(d =>
             {
                 d.Choose("device_desc", "TestDev,BID#1");
-                modules = d.Items("module_index");
+                listed = new[] { "module_index", "property_name", "property_value1", "property_value2" }
+                    .Sum(name => d.Items(name).Length);
                 ok = d.Find("OK").Enabled;
             });
-            Assert.Empty(modules);
+            Assert.Equal(0, listed);
             Assert.False(ok);
+        }
+
+        [Fact]
+        public void ADeviceWhosePropertiesFailShowsTheNoticeEmptiesTheListsAndDisablesOk()
+        {
+            DialogDriver.UseDevices("AiOnlyDevices.xml");
+            bool ok = true;
+            int notices = 0, listed = -1;
+            DialogDriver.Open(d =>
+            {
+                notices = DialogDriver.CloseNotices(() => d.Choose("device_desc", "AiOnly,BID#1"));
+                listed = new[] { "property_name", "property_value1", "property_value2" }
+                    .Sum(name => d.Items(name).Length);
+                ok = d.Find("OK").Enabled;
+            });
+            Assert.Equal(1, notices);
+            Assert.False(ok);
+            Assert.Equal(0, listed);
         }
 
         [Fact]

@@ -92,9 +92,9 @@ namespace PropertyAssistant.Tests
                 PropertiesOf("Buffered Pulse Width Measurement", "TestDev,BID#0"));
             Assert.Equal(new[] { "Scanning Channel: 2", "Sample Clock Source: DigitalTrigger1" },
                 PropertiesOf("Buffered PWM Output", "TestDev,BID#0"));
-            Assert.Equal(new[] { "Scanning Channel: 3 5", "Signal Counting Type: TwoPulse", "Sample Clock Source: ExternalClock" },
+            Assert.Equal(new[] { "Scanning Channel: 3 5", "Signal Counting Type: TwoPulse", "Sample Clock Source: DigitalTrigger0" },
                 PropertiesOf("Buffered UpDown Counter", "TestDev,BID#0"));
-            Assert.Equal(new[] { "Scanning Channel: 0 1", "Signal Counting Type: AbPhaseX1", "Sample Clock Source: InternalClock",
+            Assert.Equal(new[] { "Scanning Channel: 0 1", "Signal Counting Type: AbPhaseX1", "Sample Clock Source: ExternalClock",
                 "Trigger Source: DigitalTrigger0", "Trigger Action: DelayToStart DelayToStop", "Trigger Edge: " + Edges },
                 PropertiesOf("Buffered UpDown Counter", "TestDev,BID#1"));
         }

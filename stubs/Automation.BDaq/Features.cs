@@ -188,6 +188,7 @@ namespace Automation.BDaq
         public CounterClockSourceIndexer EcSampleClockSources { get; private set; }
         public CounterClockSourceIndexer PiSampleClockSources { get; private set; }
         public CounterClockSourceIndexer PoSampleClockSources { get; private set; }
+        public CounterClockSourceIndexer UdSampleClockSources { get; private set; }
         public int TriggerCount { get; private set; }
         public SignalDrop[] TriggerSources { get; private set; }
         public TriggerAction[] TriggerActions { get; private set; }
