@@ -30,6 +30,14 @@ namespace PropertyAssistant.Tests
                 .Select(name => d.Selected(name)).ToArray();
         }
 
+        /// <summary>
+        /// How many items the named lists hold together.
+        /// </summary>
+        static int Listed(main d, params string[] names)
+        {
+            return names.Sum(name => d.Items(name).Length);
+        }
+
         [Fact]
         public void OpeningListsTheComponentsAndChoosesTheFirstItemsDownToTheValues()
         {
@@ -56,8 +64,7 @@ namespace PropertyAssistant.Tests
                 okBefore = d.Find("OK").Enabled;
                 d.Choose("function_name", "Static AO");
                 okAfter = d.Find("OK").Enabled;
-                listed = new[] { "device_desc", "module_index", "property_name", "property_value1", "property_value2" }
-                    .Sum(name => d.Items(name).Length);
+                listed = Listed(d, "device_desc", "module_index", "property_name", "property_value1", "property_value2");
             });
             Assert.True(okBefore);
             Assert.False(okAfter);
@@ -72,8 +79,7 @@ namespace PropertyAssistant.Tests
             DialogDriver.Open(d =>
             {
                 d.Choose("device_desc", "TestDev,BID#1");
-                listed = new[] { "module_index", "property_name", "property_value1", "property_value2" }
-                    .Sum(name => d.Items(name).Length);
+                listed = Listed(d, "module_index", "property_name", "property_value1", "property_value2");
                 ok = d.Find("OK").Enabled;
             });
             Assert.Equal(0, listed);
@@ -89,8 +95,7 @@ namespace PropertyAssistant.Tests
             DialogDriver.Open(d =>
             {
                 notices = DialogDriver.CloseNotices(() => d.Choose("device_desc", "AiOnly,BID#1"));
-                listed = new[] { "property_name", "property_value1", "property_value2" }
-                    .Sum(name => d.Items(name).Length);
+                listed = Listed(d, "property_name", "property_value1", "property_value2");
                 ok = d.Find("OK").Enabled;
             });
             Assert.Equal(1, notices);
