@@ -58,10 +58,10 @@ namespace DAQNavi_Property_Assistant
                 features.Add(new Feature("UdSnapEventSources", DataType.Int32ArrayType, instance));
             }
 
-            // Relies on the numeric order of FunctionName: every value from 13 up gets sample
-            // clock and trigger features, so inserting or reordering enum members shifts which
-            // functions receive them.
-            if ((int)functionName >= 13)
+            // Relies on the numeric order of FunctionName: every value from BufferedEventCounter
+            // up gets sample clock and trigger features, so inserting or reordering enum members
+            // shifts which functions receive them.
+            if (functionName >= FunctionName.BufferedEventCounter)
             {
                 features.Add(new Feature("SampleClockSources", DataType.StringArrayType, instance));
                 features.Add(new Feature("TriggerSources", DataType.StringArrayType, instance));

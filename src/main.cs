@@ -212,9 +212,10 @@ namespace DAQNavi_Property_Assistant
             property_value2.Visible = true;
             property_value1.Items.Clear();
 
-            // Only Scanning Channel on a component whose Name is below 6 or at least 13 gets a
-            // start/stop pair. CommitSettings repeats this test, so the two must stay in step.
-            if (prop.ToString() == "Scanning Channel" && ((int)function.Name < 6 || (int)function.Name >= 13))
+            // Only Scanning Channel on a component before EventCounter or from BufferedEventCounter
+            // on gets a start/stop pair. CommitSettings repeats this test, so the two must stay in
+            // step.
+            if (prop.ToString() == "Scanning Channel" && (function.Name < FunctionName.EventCounter || function.Name >= FunctionName.BufferedEventCounter))
             {
                 property_value_label2.Visible = true;
                 property_value2.Visible = true;
@@ -316,7 +317,7 @@ namespace DAQNavi_Property_Assistant
             {
                 m_propertyValue += "/module" + module_index.SelectedItem;
             }
-            if (prop.ToString() == "Scanning Channel" && ((int)function.Name < 6 || (int)function.Name >= 13))
+            if (prop.ToString() == "Scanning Channel" && (function.Name < FunctionName.EventCounter || function.Name >= FunctionName.BufferedEventCounter))
             {
                 m_propertyValue += "/" + function.Mask
                     + property_value1.SelectedItem + ":" + property_value2.SelectedItem;
