@@ -124,8 +124,7 @@ namespace DAQNavi_Property_Assistant
                         p = new Property("Iepe Type");
                         foreach (IepeType elem in m_instantAiCtrl.Features.IepeTypes)
                         {
-                            string s = BDaqApi.AdxEnumToString(elem);
-                            p.Values.Add(s);
+                            p.Values.Add(BDaqApi.AdxEnumToString(elem));
                         }
                         m_properties.Add(p);
                     }
@@ -262,8 +261,7 @@ namespace DAQNavi_Property_Assistant
                         p = new Property("Iepe Type");
                         foreach (IepeType elem in m_waveformAiCtrl.Features.IepeTypes)
                         {
-                            string s = BDaqApi.AdxEnumToString(elem);
-                            p.Values.Add(s);
+                            p.Values.Add(BDaqApi.AdxEnumToString(elem));
                         }
                         m_properties.Add(p);
                     }

@@ -79,7 +79,7 @@ namespace DAQNavi_Property_Assistant
         /// <summary>
         /// Maps a display name back to its FunctionName by position in function_names. This relies
         /// on the array order matching the enum's numeric values. For example, "Static AO" at index
-        /// 2 parses as enum value 2. An unknown name falls back to InstantAI rather than failing.
+        /// 2 maps to enum value 2. An unknown name falls back to InstantAI rather than failing.
         /// </summary>
         public static FunctionName ConvertToFunctionName(string name)
         {
@@ -88,9 +88,7 @@ namespace DAQNavi_Property_Assistant
             {
                 if (function_names[i] == name)
                 {
-                    // Enum.Parse with a numeric string yields the enum member whose value equals
-                    // i.
-                    funcName = (FunctionName)Enum.Parse(typeof(FunctionName), i.ToString());
+                    funcName = (FunctionName)i;
                     break;
                 }
             }
@@ -383,7 +381,6 @@ namespace DAQNavi_Property_Assistant
                     {
                         return null;
                     }
-                    Type elementtype = propertyValue.GetType().GetElementType();
                     Array arrayElements = propertyValue as Array;
                     if (arrayElements.Rank != 1)
                     {
@@ -430,7 +427,6 @@ namespace DAQNavi_Property_Assistant
                     {
                         return null;
                     }
-                    Type elementtype = propertyValue.GetType().GetElementType();
                     Array arrayElements = propertyValue as Array;
                     if (arrayElements.Rank != 1)
                     {

@@ -113,7 +113,7 @@ namespace DAQNavi_Property_Assistant
                 foreach (EventId src in id)
                 {
                     // Each event id is returned as its underlying enum integer value.
-                    eventSrc.Add(Convert.ToInt32((EventId)src));
+                    eventSrc.Add(Convert.ToInt32(src));
                 }
                 return eventSrc.ToArray();
             }

@@ -192,7 +192,6 @@ namespace DAQNavi_Property_Assistant
         {
             try
             {
-                Property prop = (Property)property_name.SelectedItem;
                 ShowPage();
             }
             catch (Exception ex)
@@ -301,7 +300,6 @@ namespace DAQNavi_Property_Assistant
             m_config.ModuleIndex = module_index.SelectedItem.ToString();
             m_config.PropertyName = property_name.SelectedItem.ToString();
 
-            Property prop = (Property)(property_name.SelectedItem);
             CommitSettings();
             Close();
         }
